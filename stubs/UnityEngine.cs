@@ -71,11 +71,8 @@ namespace UnityEngine
 
 		public void SetParent(Transform parent)
 		{
-			if (m_parent != null)
-				m_parent.m_children.Remove(this);
 			m_parent = parent;
-			if (parent != null)
-				parent.m_children.Add(this);
+			parent.m_children.Add(this);
 		}
 
 		// Finds a child by name, or a descendant by a path such as "Other/Sprite".
