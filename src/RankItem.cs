@@ -106,6 +106,7 @@ public class RankItem : ComponentBase
             case 1:
 			case 2:
 				m_RankNum.text = string.Empty;
+				m_ItemId = -1;
 				// Bonus rows are keyed by place starting at 1, so index 0 looks up id 1.
 				FB_RankBonus _rankBonus = FB_RankBonusProvider.Instance.GetDataById(nIndex + 1);
 				if(_rankBonus != null)
@@ -138,6 +139,8 @@ public class RankItem : ComponentBase
                                 UIManager.SetSprite(m_Gift, tempCommon.Icon);
                                 UIEventListener.Get(m_Gift.gameObject).onClick = ItemBtnOnClick;
                             }
+                            else
+                                m_ItemId = -1;
                         }
                     }
                     else
@@ -145,8 +148,7 @@ public class RankItem : ComponentBase
 				}
 				m_RankNumIcon.spriteName = m_NumIcons[nIndex];
 				m_RankNumIcon.gameObject.SetActive(true);
-				// If no bonus row is found, m_ItemId keeps its value from an earlier fill, since
-				// rows are reused.
+				// No bonus row, or a prize item in neither item table, leaves m_ItemId at -1.
 				if (m_ItemId == -1)
 					m_Gift.gameObject.SetActive(false);
 				else
@@ -385,20 +387,20 @@ public class RankItem : ComponentBase
 					m_MenPaiIcon.gameObject.SetActive(true);
 				}
 
-				// Leaving here also skips the name, callbacks and select state set below, so those
-				// keep their last values on this reused row.
-				if(m_Data.IntParam3 <= 0 ||
-				   m_Data.IntParam3/10 > m_professionIcons.Length)
-					return;
-
-				m_MenPaiIcon.spriteName = m_professionIcons[m_Data.IntParam3/10 - 1];
-				FB_ChangeJobBase _chart = FB_ChangeJobBaseProvider.Instance.GetDataById(m_Data.IntParam3);
-				if (_chart != null)
+				// A job id with no profession icon skips only the profession column; the name,
+				// callbacks and select state below are still set.
+				if(m_Data.IntParam3 >= 10 &&
+				   m_Data.IntParam3/10 <= m_professionIcons.Length)
 				{
-					m_MenPai.text = _chart.MenPaiName;
-				}
+					m_MenPaiIcon.spriteName = m_professionIcons[m_Data.IntParam3/10 - 1];
+					FB_ChangeJobBase _chart = FB_ChangeJobBaseProvider.Instance.GetDataById(m_Data.IntParam3);
+					if (_chart != null)
+					{
+						m_MenPai.text = _chart.MenPaiName;
+					}
 
-				m_OtherLabel.transform.localPosition = new Vector3(203f,0f,0f);
+					m_OtherLabel.transform.localPosition = new Vector3(203f,0f,0f);
+				}
 			}
 			else
 			{

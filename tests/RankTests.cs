@@ -188,12 +188,12 @@ public class RankTests
 	}
 
 	[Theory]
-	[InlineData(19, 7, 5, 12, "5-12", "", false, 163f, true)]
-	[InlineData(23, 7, 0, 31, "弓手", "role_03", true, 203f, true)]
-	[InlineData(5, 23, 0, 41, "医者", "role_04", true, 203f, true)]
-	[InlineData(23, 7, 11, 0, "", "", true, 163f, false)]
-	[InlineData(5, 7, 11, 0, "剑客", "role_01", true, 163f, true)]
-	public void ProfessionColumnFollowsTheCategory(int category, int rankId, int param2, int param3, string menPai, string icon, bool iconShown, float x, bool named)
+	[InlineData(19, 7, 5, 12, "5-12", "", false, 163f)]
+	[InlineData(23, 7, 0, 31, "弓手", "role_03", true, 203f)]
+	[InlineData(5, 23, 0, 41, "医者", "role_04", true, 203f)]
+	[InlineData(23, 7, 11, 5, "", "", true, 163f)]
+	[InlineData(5, 7, 11, 0, "剑客", "role_01", true, 163f)]
+	public void ProfessionColumnFollowsTheCategory(int category, int rankId, int param2, int param3, string menPai, string icon, bool iconShown, float x)
 	{
 		SMDRankUnit unit = Unit(5);
 		unit.RankId = rankId;
@@ -204,7 +204,7 @@ public class RankTests
 		Assert.Equal(icon, item.m_MenPaiIcon.spriteName);
 		Assert.Equal(iconShown, item.m_MenPaiIcon.gameObject.activeSelf);
 		Assert.Equal(x, item.m_OtherLabel.transform.localPosition.x);
-		Assert.Equal(named, item.m_NameLabel.text == "P5");
+		Assert.Equal("P5", item.m_NameLabel.text);
 	}
 
 	[Theory]
