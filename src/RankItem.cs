@@ -89,7 +89,7 @@ public class RankItem : ComponentBase
 		m_DaWanKaIcon = m_AttrList.m_lstGameObj[10].GetComponent<UISprite>();
 
 		m_AttrList.m_lstUIButton[0].onClick.Add(
-			new EventDelegate(new EventDelegate.Callback(RankBtnOnClick)));
+			new EventDelegate(RankBtnOnClick));
 
         // Called by hand so the enable logic also runs on the first Awake.
         OnEnable();
